@@ -15,6 +15,7 @@ public class BossHealth : MonoBehaviour {
    public GUIStyle healthImage;
 	
    public AudioClip bossDeathSound; 
+   bool dead;
 	void  Start (){
 		// Scale factors against a 1280x800 layout: at 1920x1200, x and y are both 1.5.
 		resolution = new Vector2(Screen.width,Screen.height);
@@ -23,7 +24,7 @@ public class BossHealth : MonoBehaviour {
 		}
 
 	void Update(){
-       // A new coroutine is started every frame; it does work only when curHealth is exactly 0.
+       // A new coroutine is started every frame; only the first one at curHealth 0 does work.
        StartCoroutine(BossDead());
        if(curHealth <= 0)curHealth = 0;
        if(Screen.width!=resolution.x || Screen.height!=resolution.y){
@@ -67,7 +68,8 @@ public class BossHealth : MonoBehaviour {
     }
       public virtual IEnumerator  BossDead()
      {
-    if (curHealth == 0){
+    if (curHealth == 0 && !dead){
+      dead = true;
      if(PlayerPrefs.GetInt("ON")==0)
         audio.PlayOneShot(bossDeathSound);
        animation.Play("die02");

@@ -61,6 +61,7 @@ void  Update (){
 						}
 					
 						if(mainMenu.HitTest (touch.position)) {
+							Time.timeScale=1;
 							Application.LoadLevel("MainMenu");
 
 						}

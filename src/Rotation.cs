@@ -21,9 +21,7 @@ public class Rotation : MonoBehaviour
 			Touch[] touchArray = Input.touches;
 			for (i = 0,j = ((System.Array)touchArray).Length; i < j; i++) {
 				if (touchArray [i].phase == TouchPhase.Moved) {
-					// The delta always comes from touch 0, even when the loop is looking at
-					// another touch.
-					Vector2 deltaPosition = Input.GetTouch (0).deltaPosition;
+					Vector2 deltaPosition = touchArray [i].deltaPosition;
 					// Only touches right of (width-180)/2 count, for example x >= 550 on a 1280
 					// wide screen, which leaves the left side free for other input.
 					if (touchArray [i].position.x >= ((Screen.width - 180) / 2)) {

@@ -17,6 +17,7 @@ public class SecondBossHealth : MonoBehaviour
 	private float y;
 	private Vector2 resolution;
 	public GUIStyle healthImage;
+	private bool dead;
 
 	// Use this for initialization
 	void Start ()
@@ -32,8 +33,8 @@ public class SecondBossHealth : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// A fresh BossDead coroutine starts in every frame, so the reward and save steps repeat on
-		// each frame until this component is destroyed.
+		// A fresh BossDead coroutine starts in every frame; only the first one at 0 health runs the
+		// death.
 		StartCoroutine(BossDead());
 	}
 	
@@ -61,7 +62,8 @@ public class SecondBossHealth : MonoBehaviour
 	{
 		if (curHealth < 0)	    
 						curHealth = 0;
-				if (curHealth == 0) {
+				if (curHealth == 0 && !dead) {
+			dead = true;
 			if (Screen.width != resolution.x || Screen.height != resolution.y){
 				resolution = new Vector2(Screen.width,Screen.height);
 				x=resolution.x/1280.0f;

@@ -21,6 +21,7 @@ public class SecondBossHealth1 : MonoBehaviour
 	private float x;
 	private float y;
 	private Vector2 resolution;
+	private bool dead;
 	
 	// Use this for initialization
 	void Start ()
@@ -67,8 +68,9 @@ public class SecondBossHealth1 : MonoBehaviour
 	}
 	public IEnumerator BossDead ()
 	{
-		// Only an exact 0 triggers death; playerDead clamps negative values back to 0 first.
-		if (curHealth == 0) {
+		// Only an exact 0 triggers death, once; playerDead clamps negative values back to 0 first.
+		if (curHealth == 0 && !dead) {
+			dead = true;
 			resolution = new Vector2(Screen.width,Screen.height);
 			x=resolution.x/1280.0f;
 			y=resolution.y/800.0f;

@@ -42,7 +42,8 @@ public GUIStyle healthImage;
 			// Runs only while PlayerController.LosePower is true, so contact outside that window
 			// does no damage.
 			curHealth--;
-					StartCoroutine(playerDead());
+					if(curHealth==0)
+						StartCoroutine(playerDead());
 				
 				}
 		}
