@@ -42,6 +42,16 @@ namespace UnityEngine
             return component == null ? copy : copy.components[source.components.IndexOf(component)];
         }
 
+        /// <summary>The scene's active objects of that type, or its components of that type on active objects.</summary>
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            List<Object> found = new List<Object>();
+            foreach (GameObject o in Engine.scene)
+                if (o.active)
+                    found.AddRange(type == typeof(GameObject) ? new Object[] { o } : o.components.FindAll(type.IsInstanceOfType).ToArray());
+            return found.ToArray();
+        }
+
         static GameObject Source(Object original)
         {
             return original as GameObject ?? ((Component)original).gameObject;
