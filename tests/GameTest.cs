@@ -120,6 +120,11 @@ public abstract class GameTest
         trigger.SendMessage("OnTriggerEnter", other.GetComponent(typeof(Collider)) ?? other.AddComponent<SphereCollider>());
     }
 
+    protected static string Playing(GameObject actor)
+    {
+        return Playing(actor.transform.animation);
+    }
+
     protected static string Playing(Animation animation)
     {
         foreach (AnimationState state in animation)
