@@ -92,10 +92,7 @@ public class PlayerTests : GameTest
         boss.curHealth = 30;
         Engine.Frame();
         Assert.Equal(133, GUI.drawn[0].Key.width);
-        boss.enabled = false;
         boss.curHealth = 0;
-        boss.enabled = true;
-        GUI.drawn.Clear();
         Engine.Frame();
         Assert.Empty(GUI.drawn);
     }

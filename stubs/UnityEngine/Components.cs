@@ -17,7 +17,7 @@ namespace UnityEngine
         public float length;
     }
 
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum WrapMode { Once = 1, Loop = 2, ClampForever = 8 }
 
     public class AnimationState
     {

@@ -74,8 +74,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>A new object in the scene, as in Unity.</summary>
         public GameObject(string name) : this(name, true) { }
 

@@ -26,7 +26,7 @@ namespace UnityEngine
         public TouchPhase phase;
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     /// <summary>This frame's input, set by the host; what lasts one frame is cleared after it.</summary>
     public static class Input
