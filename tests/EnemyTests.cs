@@ -149,7 +149,7 @@ public class EnemyTests : GameTest
         Assert.False(loha);
         Assert.True(ThirdEnemyHealth2.spidiCreate && ThirdEnemyHealth1.spidiCreate);
         Assert.True(FourthEnemyHealth.destroyGate && EnemyHealth1.destroyGate);
-        Assert.Equal(4, Array.FindAll(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)), o => ((GameObject)o).tag == "newdoor").Length);
+        Assert.Equal(4, Tagged("newdoor"));
 
         GameObject keys = Engine.Prefab("Keys");
         GuardHealth guard = Actor("Guard", new Vector3(3, 0, 4), "die02").AddComponent<GuardHealth>();
@@ -158,7 +158,7 @@ public class EnemyTests : GameTest
         guard.curHealth = 0;
         Frames(2);
         Assert.Equal(new Vector3(3, 0, 4).ToString(), GameObject.FindWithTag("keys").transform.position.ToString());
-        Assert.Single(Array.FindAll(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)), o => ((GameObject)o).tag == "keys"));
+        Assert.Equal(1, Tagged("keys"));
     }
 
     [Fact]

@@ -133,9 +133,10 @@ public abstract class GameTest
         return null;
     }
 
-    protected static int Count<T>() where T : UnityEngine.Object
+    /// <summary>How many active objects in the scene have the tag.</summary>
+    protected static int Tagged(string tag)
     {
-        return UnityEngine.Object.FindObjectsOfType(typeof(T)).Length;
+        return Array.FindAll(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)), o => ((GameObject)o).tag == tag).Length;
     }
 
     protected static bool Shows(string text)
@@ -152,10 +153,5 @@ public abstract class GameTest
         try { action(); }
         finally { System.Console.SetOut(saved); }
         return writer.ToString();
-    }
-
-    protected static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field).SetValue(target, value);
     }
 }

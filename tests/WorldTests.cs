@@ -3,11 +3,6 @@ using Xunit;
 
 public class WorldTests : GameTest
 {
-    static int Tagged(string tag)
-    {
-        return System.Array.FindAll(Object.FindObjectsOfType(typeof(GameObject)), o => ((GameObject)o).tag == tag).Length;
-    }
-
     static T Gate<T>(GameObject player) where T : Component
     {
         T gate = new GameObject(typeof(T).Name).AddComponent<T>();
