@@ -104,7 +104,8 @@ public class EnemyTests : GameTest
         Assert.NotNull(enemy.GetComponent(ai));
         Hit(enemy.transform, "playersword");
         Assert.True(health.curHealth <= 0);
-        Frames(3);
+        Assert.DoesNotContain("Exception", Console(() => Engine.Frame()));
+        Frames(2);
         Assert.Equal("die02", Playing(enemy));
         Assert.Null(enemy.GetComponent(ai));
         Assert.Null(enemy.GetComponent(type.Name));
