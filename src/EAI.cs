@@ -17,12 +17,16 @@ public class EAI : MonoBehaviour {
 		
 		distance = Vector3.Distance(target.position,transform.position);
 		
-		// Inside lookAtDistance the enemy only turns; nothing here moves it.
+		// Inside lookAtDistance the enemy turns; inside attackRange it also closes in.
 		if(distance<lookAtDistance)
 		{
 			isItAttacking=false;
 
 			lookAt();
+		}
+		if(distance<attackRange)
+		{
+			attack();
 		}
 		if(distance == 1){
 			moveSpeed=0;

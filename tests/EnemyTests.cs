@@ -60,15 +60,18 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void EaiTurnsToFaceThePlayer()
+    public void EaiTurnsToFaceThePlayerAndClosesInWithinAttackRange()
     {
         PlayerHealth player = Player();
         EAI ai = new GameObject("Eai").AddComponent<EAI>();
-        ai.transform.position = new Vector3(5, 0, 0);
+        ai.transform.position = new Vector3(12, 0, 0);
         ai.target = player.transform;
         Frames(120);
         Assert.Equal(270, ai.transform.rotation.eulerAngles.y, 1);
-        Assert.Equal(5, ai.transform.position.x);
+        Assert.Equal(12, ai.transform.position.x);
+        ai.transform.position = new Vector3(5, 0, 0);
+        Frames(30);
+        Assert.Equal(2.5, ai.transform.position.x, 2);
     }
 
     // type, its AI, hits from 100, score, counted by general, seconds until the object goes (0: it stays)
