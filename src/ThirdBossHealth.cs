@@ -66,7 +66,7 @@ public GUIStyle healthImage;
 				PlayerController.blueDaimond+=3;
 			Destroy(rigidbody);
 			Destroy(GetComponent("CapsuleCollider"));
-			Destroy(GetComponent("BossEnemy"));
+			Destroy(GetComponent("ThirdBossEnemy"));
 			
 				Destroy(GetComponent("BossHealth"));
 		

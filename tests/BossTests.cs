@@ -60,7 +60,7 @@ public class BossTests : GameTest
     [Theory]
     [InlineData(typeof(BossHealth), "BossEnemy", 5, 1)]
     [InlineData(typeof(SecondBossHealth), "SecondBossAI", 5, 2)]
-    [InlineData(typeof(ThirdBossHealth), "BossEnemy", 1, 3)]
+    [InlineData(typeof(ThirdBossHealth), "ThirdBossEnemy", 1, 3)]
     public void BossDiesOnceRewardsAndBringsUpTheWinPopup(Type type, string ai, int damage, int levelClear)
     {
         MainCamera(new Vector3(0, 2, -10));
