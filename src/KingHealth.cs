@@ -74,10 +74,11 @@ public class KingHealth : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision col){
 		bool a =true;
-		// Hits only play the reaction; nothing here lowers curHealth.
+		// Sword hits count only while PlayerController.LosePower is true; each costs 5 health.
 		if(col.gameObject.tag =="playersword" && PlayerController.LosePower==a){
 				Debug.Log("alex");
 			this.animation.Play("gethit");
+			curHealth-=5;
 				playerDead();
 					
 		

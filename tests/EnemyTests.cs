@@ -166,7 +166,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void KingTakesNoDamageFromHitsAndDiesAtZero()
+    public void KingLosesFiveAHitAndDiesAtZero()
     {
         MainCamera(new Vector3(0, 2, -10));
         GameObject king = Actor("King", Vector3.zero, "gethit", "die");
@@ -175,11 +175,12 @@ public class EnemyTests : GameTest
         PlayerController.LosePower = true;
         Hit(health, "playersword");
         Assert.Equal("gethit", Playing(king));
-        Assert.Equal(100, health.curHealth);
+        Assert.Equal(95, health.curHealth);
         Engine.Frame();
-        Assert.True(Shows("100/100"));
+        Assert.True(Shows("95/100"));
 
-        health.curHealth = 0;
+        while (health.curHealth > 0)
+            Hit(health, "playersword");
         Frames(2);
         Assert.Equal("die", Playing(king));
         Assert.Null(king.GetComponent("KingAI"));
