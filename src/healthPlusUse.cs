@@ -21,8 +21,8 @@ public class healthPlusUse: MonoBehaviour {
 				// Click sound plays only while the "ON" preference is 0.
 				if(PlayerPrefs.GetInt("ON")==0)
 				audio.PlayOneShot(butttonClick);
-				// Adds a full 100, so health can exceed 100.
-				player_Health1.curHealth+=100;
+				// Brings health back to 100, no higher.
+				player_Health1.curHealth=100;
 				HealthPlus.healthNumbers=HealthPlus.healthNumbers-1;
 			}
 		}

@@ -112,7 +112,7 @@ public class PlayerTests : GameTest
         use.healthUseNumber = new GameObject("Number").AddComponent<GUIText>();
         health.curHealth = 40;
         Click(Centre(use.healthUse));
-        Assert.Equal(140, health.curHealth);
+        Assert.Equal(100, health.curHealth);
         Assert.Equal(0, HealthPlus.healthNumbers);
         Engine.Frame();
         Assert.Equal("0", use.healthUseNumber.text);
