@@ -40,12 +40,11 @@ public class BossHealth : MonoBehaviour {
 	private float y;
 	private Vector2 resolution;
 	void OnGUI () {
-		// Also keeps the maxHealth/curHealth division below from dividing by zero.
+		// No bar is drawn once the boss is dead.
 		if (curHealth <= 0)
 			return;
-		// maxHealth/curHealth is integer division: with 30 health, 100/30 is 3, so the bar is
-		// 400/3 = 133 px times x.
-		GUI.Box(new Rect(500*x,40*y,400/(maxHealth/curHealth)*x,25*y), curHealth + "/" +	maxHealth,healthImage);
+		// The bar is 400 px times x at full health and shrinks in proportion: 30 health gives 120.
+		GUI.Box(new Rect(500*x,40*y,400f*curHealth/maxHealth*x,25*y), curHealth + "/" +	maxHealth,healthImage);
 				
 	}
 

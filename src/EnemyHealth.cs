@@ -66,9 +66,9 @@ public class EnemyHealth : MonoBehaviour {
         // flipped.
         screenPosition.y = Screen.height - (screenPosition.y+1);
 
-        // Integer division sets the width: with 50 health, 100/(100/50) gives 50 px times x.
-        rect = new Rect (screenPosition.x-30,screenPosition.y-200,100/(maxHealth/curHealth)*x,15*y);
-        GUI.Box (new Rect(screenPosition.x-30,screenPosition.y-200,100/(maxHealth/curHealth)*x,15*y),string.Empty,healthImage);
+        // The width is in proportion to health: with 50 health, 50 px times x.
+        rect = new Rect (screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y);
+        GUI.Box (new Rect(screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y),string.Empty,healthImage);
         
     }
     void OnCollisionEnter(Collision col)

@@ -68,9 +68,9 @@ public class EnemyHealth1 : MonoBehaviour
         screenPosition = Camera.main.WorldToScreenPoint(transform.position);
         // Flips y from screen space (bottom-left origin) to GUI space (top-left origin).
         screenPosition.y = Screen.height - (screenPosition.y+1);
-        // Integer division: 100/(100/50) = 50 px wide at 50 health, scaled by x.
-        rect = new Rect (screenPosition.x-30,screenPosition.y-200,100/(maxHealth/curHealth)*x,15*y);
-        GUI.Box (new Rect(screenPosition.x-30,screenPosition.y-200,100/(maxHealth/curHealth)*x,15*y),string.Empty,healthImage);
+        // In proportion to health: 50 px wide at 50 health, scaled by x.
+        rect = new Rect (screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y);
+        GUI.Box (new Rect(screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y),string.Empty,healthImage);
         
     }
     void OnCollisionEnter(Collision col)

@@ -96,9 +96,8 @@ public class FourthEnemyHealth : MonoBehaviour {
     {
         screenPosition = Camera.main.WorldToScreenPoint(transform.position);//screenposition=new vector3(x,y,z)
         screenPosition.y = Screen.height - (screenPosition.y + 1);
-        // Integer division: 100/50 = 2 gives width 50, but 100/60 = 1 gives width 100, and
-        // curHealth 0 throws divide-by-zero.
-        rect = new Rect(screenPosition.x - 30, screenPosition.y - 200, 100 / (maxHealth / curHealth) * x, 15 * y);//position,y,width
+        // In proportion to health: 50 gives width 50 and 60 gives 60, times x.
+        rect = new Rect(screenPosition.x - 30, screenPosition.y - 200, 100f * curHealth / maxHealth * x, 15 * y);//position,y,width
         GUI.Box(rect, string.Empty, healthImage);
     }
 

@@ -52,9 +52,8 @@ public class GuardHealth : MonoBehaviour
     {
         screenPosition = Camera.main.WorldToScreenPoint(transform.position);//screenposition=new vector3(x,y,z)
         screenPosition.y = Screen.height - (screenPosition.y + 1);
-        // Integer division as well: 200/(100/curHealth) jumps in steps and throws when curHealth
-        // is 0.
-        rect = new Rect(screenPosition.x - 30, screenPosition.y - 200, 200 / (maxHealth / curHealth) * x, 15 * y);//position,y,width
+        // 200 px times x at full health, in proportion to health.
+        rect = new Rect(screenPosition.x - 30, screenPosition.y - 200, 200f * curHealth / maxHealth * x, 15 * y);//position,y,width
         GUI.Box(rect, string.Empty, healthImage);
     }
 

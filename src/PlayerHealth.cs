@@ -51,10 +51,9 @@ public class PlayerHealth : MonoBehaviour
 	}
 	void OnGUI ()
 	{				
-		// Integer division gives stepped widths, for example 60/100 gives 225/(100/60) = 225/1 =
-		// 225, so the bar stays full until health drops to 50 or below.
-		GUI.Box (new Rect (205 * x, 84 * y, curHealth > 0 ? 225 / (maxHealth / curHealth) * x : 0, 25 * y), curHealth + "/" + maxHealth ,fgImage);
-		GUI.Box (new Rect (205*x, 115*y, curHealth > 0 ? 225/(maxHealth/curHealth)*x : 0, 25*y), "",anotherImage);
+		// The widths are in proportion to health, for example 60/100 gives 225*60/100 = 135.
+		GUI.Box (new Rect (205 * x, 84 * y, curHealth > 0 ? 225f * curHealth / maxHealth * x : 0, 25 * y), curHealth + "/" + maxHealth ,fgImage);
+		GUI.Box (new Rect (205*x, 115*y, curHealth > 0 ? 225f*curHealth/maxHealth*x : 0, 25*y), "",anotherImage);
 	}
 	IEnumerator OnCollisionEnter (Collision col)
 	{

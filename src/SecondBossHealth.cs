@@ -40,7 +40,7 @@ public class SecondBossHealth : MonoBehaviour
 	
 	void OnGUI ()
 	{
-		GUI.Box (new Rect (500 * x, 40 * y, curHealth > 0 ? 400 / (maxHealth / curHealth) * x : 0, 25 * y), curHealth + "/" + maxHealth, healthImage);
+		GUI.Box (new Rect (500 * x, 40 * y, curHealth > 0 ? 400f * curHealth / maxHealth * x : 0, 25 * y), curHealth + "/" + maxHealth, healthImage);
 
 	}
 	void OnCollisionEnter (Collision col)

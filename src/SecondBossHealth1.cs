@@ -47,7 +47,7 @@ public class SecondBossHealth1 : MonoBehaviour
 		// drawn.
 		screenPosition.y = Screen.height - (screenPosition.y + 1.0f);
 		// The bar sits 30 pixels left and 200 pixels above the boss; only its size is scaled.
-		rect=new Rect(screenPosition.x - 30, screenPosition.y - 200, curHealth > 0 ? 100/(maxHealth/curHealth)*x : 0, 15*y);
+		rect=new Rect(screenPosition.x - 30, screenPosition.y - 200, curHealth > 0 ? 100f*curHealth/maxHealth*x : 0, 15*y);
 		GUI.Box (rect, "", healthImage);
 		
 	}

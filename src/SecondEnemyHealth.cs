@@ -68,7 +68,7 @@ public class SecondEnemyHealth : MonoBehaviour
 	{
 		screenPosition = (Camera.main.WorldToScreenPoint (transform.position));
 		screenPosition.y = Screen.height - (screenPosition.y + 1.0f);
-		rect=new Rect(screenPosition.x - 30, screenPosition.y - 200, curHealth > 0 ? 100/(maxHealth/curHealth)*x : 0, 15*y);
+		rect=new Rect(screenPosition.x - 30, screenPosition.y - 200, curHealth > 0 ? 100f*curHealth/maxHealth*x : 0, 15*y);
 		GUI.Box (rect, "", healthImage);
 	}
 	void OnCollisionEnter (Collision col)

@@ -87,9 +87,8 @@ public	void Start () {
 		screenPosition = Camera.main.WorldToScreenPoint(transform.position);
  screenPosition.y = Screen.height - (screenPosition.y + 1);
  
- // Integer division: at 50 of 100 health the width is 100/2 = 50 times x; at 30, 100/3 = 33 times
- // x.
- rect = new Rect(screenPosition.x-30,screenPosition.y-200 ,curHealth > 0 ? 100 /(maxHealth/curHealth) *x : 0,15*y);
+ // In proportion to health: at 50 of 100 health the width is 50 times x; at 30, 30 times x.
+ rect = new Rect(screenPosition.x-30,screenPosition.y-200 ,curHealth > 0 ? 100f*curHealth/maxHealth *x : 0,15*y);
  
 		
 		GUI.Box(rect,"", healthImage);

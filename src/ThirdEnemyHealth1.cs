@@ -86,8 +86,8 @@ public	void Start () {
 		screenPosition = Camera.main.WorldToScreenPoint(transform.position);
  screenPosition.y = Screen.height - (screenPosition.y + 1);
  
- // Width uses integer division: at 25 of 100 health it is 100/4 = 25 times x.
- rect = new Rect(screenPosition.x-30,screenPosition.y-200 ,curHealth > 0 ? 100 /(maxHealth/curHealth) *x : 0,15*y);
+ // Width in proportion to health: at 25 of 100 health it is 25 times x.
+ rect = new Rect(screenPosition.x-30,screenPosition.y-200 ,curHealth > 0 ? 100f*curHealth/maxHealth *x : 0,15*y);
  
 		
 		GUI.Box(rect,"", healthImage);

@@ -85,8 +85,8 @@ public	void Start () {
 		screenPosition = Camera.main.WorldToScreenPoint(transform.position);
  screenPosition.y = Screen.height - (screenPosition.y + 1);
  
- // At 40 of 100 health, 100/2 = 50 times x, so the bar shows half though health is 40 percent.
- rect = new Rect(screenPosition.x-30,screenPosition.y-200 ,curHealth > 0 ? 100 /(maxHealth/curHealth) *x : 0,15*y);
+ // At 40 of 100 health the bar is 40 times x.
+ rect = new Rect(screenPosition.x-30,screenPosition.y-200 ,curHealth > 0 ? 100f*curHealth/maxHealth *x : 0,15*y);
  
 		
 		GUI.Box(rect,"", healthImage);

@@ -73,25 +73,39 @@ public class PlayerTests : GameTest
         Assert.Null(health.GetComponent("PlayerController"));
     }
 
-    [Fact]
-    public void HealthBarsStepWithIntegerDivisionAndHideWhenDead()
+    // Each bar at 60 of 100 health is 60% of its full width
+    [Theory]
+    [InlineData(typeof(PlayerHealth), 135)]
+    [InlineData(typeof(EnemyHealth), 60)]
+    [InlineData(typeof(EnemyHealth1), 60)]
+    [InlineData(typeof(GuardHealth), 120)]
+    [InlineData(typeof(SecondEnemyHealth), 60)]
+    [InlineData(typeof(ThirdEnemyHealth), 60)]
+    [InlineData(typeof(ThirdEnemyHealth1), 60)]
+    [InlineData(typeof(ThirdEnemyHealth2), 60)]
+    [InlineData(typeof(FourthEnemyHealth), 60)]
+    [InlineData(typeof(BossHealth), 240)]
+    [InlineData(typeof(SecondBossHealth), 240)]
+    [InlineData(typeof(SecondBossHealth1), 60)]
+    public void HealthBarsFollowHealth(System.Type type, float width)
     {
-        PlayerHealth health = Player();
+        MainCamera(new Vector3(0, 2, -10));
+        dynamic health = Actor("Actor", Vector3.zero).AddComponent(type);
         health.curHealth = 60;
         Engine.Frame();
-        Assert.Equal(225, GUI.drawn[0].Key.width);
-        health.curHealth = 50;
-        Engine.Frame();
-        Assert.Equal(112, GUI.drawn[0].Key.width);
+        Assert.Equal(width, GUI.drawn[0].Key.width, 3);
+    }
+
+    [Fact]
+    public void HealthBarsHideWhenDead()
+    {
+        PlayerHealth health = Player();
         health.curHealth = 0;
         Engine.Frame();
         Assert.Equal(0, GUI.drawn[0].Key.width);
 
         Engine.Clear();
         BossHealth boss = Actor("Boss", Vector3.zero).AddComponent<BossHealth>();
-        boss.curHealth = 30;
-        Engine.Frame();
-        Assert.Equal(133, GUI.drawn[0].Key.width);
         boss.curHealth = 0;
         Engine.Frame();
         Assert.Empty(GUI.drawn);
