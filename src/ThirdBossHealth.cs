@@ -21,7 +21,7 @@ public GUIStyle healthImage;
 	}
 	
 	public void Update () {
-	
+		healthBarLength = Screen.width/2*curHealth/(float)maxHealth;
 		BossDead();
 	}
 	
@@ -75,6 +75,7 @@ public GUIStyle healthImage;
 				// Delays the win popup five seconds so the die animation can play first.
 				yield return new WaitForSeconds(5);
 				winpop.active=true;
+				Destroy(GetComponent("ThirdBossHealth"));
 		
 			}
 		
@@ -83,8 +84,8 @@ public GUIStyle healthImage;
 				if(curHealth==0)
 				{
 			
-					animation.Play("idle");
-					animation.wrapMode=WrapMode.Once;
+					animation.Play("die02");
+					animation.wrapMode=WrapMode.ClampForever;
 				}
 		
 		

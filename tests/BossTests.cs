@@ -64,7 +64,7 @@ public class BossTests : GameTest
     public void BossDiesOnceRewardsAndBringsUpTheWinPopup(Type type, string ai, int damage, int levelClear)
     {
         MainCamera(new Vector3(0, 2, -10));
-        GameObject boss = Actor("Boss", Vector3.zero);
+        GameObject boss = Actor("Boss", Vector3.zero, "idle", "die02");
         ((Behaviour)boss.AddComponent(typeof(PlayerHealth).Assembly.GetType(ai))).enabled = false;
         dynamic health = boss.AddComponent(type);
         health.winpop = new GameObject("Win");
@@ -84,11 +84,13 @@ public class BossTests : GameTest
             Hit(boss.transform, "playersword");
         Frames(2);
         Assert.Null(boss.GetComponent(ai));
+        Assert.Equal("die02", Playing(boss));
         Assert.Equal(levelClear, PlayerPrefs.GetInt("LevelClear"));
         Frames(5 * 60 - 10);
         Assert.False(health.winpop.active);
         Frames(20);
         Assert.True(health.winpop.active);
+        Assert.Null(boss.GetComponent(type.Name));
         Assert.Equal(new[] { 100, 5, 3 }, new[] { PlayerController.Score, PlayerController.redDaimond, PlayerController.blueDaimond });
     }
 

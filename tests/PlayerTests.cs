@@ -87,6 +87,7 @@ public class PlayerTests : GameTest
     [InlineData(typeof(BossHealth), 240)]
     [InlineData(typeof(SecondBossHealth), 240)]
     [InlineData(typeof(SecondBossHealth1), 60)]
+    [InlineData(typeof(ThirdBossHealth), 384)]
     public void HealthBarsFollowHealth(System.Type type, float width)
     {
         MainCamera(new Vector3(0, 2, -10));
