@@ -78,7 +78,8 @@ public class BossHealth : MonoBehaviour {
       PlayerController.Score += 100;
       PlayerController.redDaimond +=5;
       PlayerController.blueDaimond +=3;
-      PlayerPrefs.SetInt("LevelClear",1);
+      if(PlayerPrefs.GetInt("LevelClear")<1)
+        PlayerPrefs.SetInt("LevelClear",1);
 
 
       // The win popup appears 5 seconds after death; removing BossHealth then stops Update.

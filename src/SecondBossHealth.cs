@@ -72,9 +72,10 @@ public class SecondBossHealth : MonoBehaviour
 
 						animation.Play ("die02");
 						animation.wrapMode = WrapMode.ClampForever;
-						// Sets LevelClear to 2, which SelectLevel reads as the highest unlocked
-						// level index.
-						PlayerPrefs.SetInt ("LevelClear", 2);
+						// Raises LevelClear to 2, which SelectLevel reads as the highest unlocked
+						// level index; a higher saved value stays.
+						if (PlayerPrefs.GetInt ("LevelClear") < 2)
+							PlayerPrefs.SetInt ("LevelClear", 2);
 			Destroy (this.GetComponent ("CapsuleCollider"));
 			Destroy (this.GetComponent ("SecondBossAI"));
 			PlayerController.Score += 100;

@@ -70,7 +70,8 @@ public GUIStyle healthImage;
 			
 				Destroy(GetComponent("BossHealth"));
 		
-				PlayerPrefs.SetInt("LevelClear",3);
+				if(PlayerPrefs.GetInt("LevelClear")<3)
+					PlayerPrefs.SetInt("LevelClear",3);
 		
 				// Delays the win popup five seconds so the die animation can play first.
 				yield return new WaitForSeconds(5);

@@ -56,13 +56,14 @@ public class BossTests : GameTest
         Assert.True(script.attack && !script.move);
     }
 
-    // The health script, the AI it removes, health lost a hit, LevelClear saved
+    // The health script, the AI it removes, health lost a hit, LevelClear before and after
     [Theory]
-    [InlineData(typeof(BossHealth), "BossEnemy", 5, 1)]
-    [InlineData(typeof(SecondBossHealth), "SecondBossAI", 5, 2)]
-    [InlineData(typeof(ThirdBossHealth), "ThirdBossEnemy", 1, 3)]
-    public void BossDiesOnceRewardsAndBringsUpTheWinPopup(Type type, string ai, int damage, int levelClear)
+    [InlineData(typeof(BossHealth), "BossEnemy", 5, 0, 1)]
+    [InlineData(typeof(SecondBossHealth), "SecondBossAI", 5, 3, 3)]
+    [InlineData(typeof(ThirdBossHealth), "ThirdBossEnemy", 1, 2, 3)]
+    public void BossDiesOnceRewardsAndBringsUpTheWinPopup(Type type, string ai, int damage, int saved, int levelClear)
     {
+        PlayerPrefs.SetInt("LevelClear", saved);
         MainCamera(new Vector3(0, 2, -10));
         GameObject boss = Actor("Boss", Vector3.zero, "idle", "die02");
         ((Behaviour)boss.AddComponent(typeof(PlayerHealth).Assembly.GetType(ai))).enabled = false;
@@ -77,7 +78,7 @@ public class BossTests : GameTest
         Hit(boss.transform, "playersword");
         Engine.Frame();
         Assert.Equal(100 - damage, health.curHealth);
-        Assert.Equal(0, PlayerPrefs.GetInt("LevelClear"));
+        Assert.Equal(saved, PlayerPrefs.GetInt("LevelClear"));
         Assert.Equal(0, PlayerController.Score);
 
         while (health.curHealth > 0)
