@@ -87,15 +87,14 @@ public class KingAI : MonoBehaviour {
     {
         transform.LookAt(target);
 
-        // Distance was just measured in Update, so moving only when strictly closer rarely passes;
-        // the boss may stay still.
-        if (Vector3.Distance(transform.position, target.position) < distance)
+        // Walks while the player is beyond maxDistance.
+        if (Vector3.Distance(transform.position, target.position) > maxDistance)
         {
             this.transform.position += this.transform.forward * moveSpeed * Time.deltaTime;
             animation.Play("walk");
             animation.wrapMode = WrapMode.Loop;
 
-            if (Vector3.Distance(transform.position, target.position) > maxDistance) //false mane distance chara ele attck pro;y hea attck true hbe 
+            if (Vector3.Distance(transform.position, target.position) <= maxDistance) //false mane distance chara ele attck pro;y hea attck true hbe 
             {
                 StartCoroutine(Attack());
             }

@@ -43,12 +43,14 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void KingAttacksInRangeAndCelebratesTheDeadPlayer()
+    public void KingWalksUpAttacksAndCelebratesTheDeadPlayer()
     {
         PlayerHealth player = Player();
-        GameObject king = Actor("King", new Vector3(0, 0, 1.5f), "idle", "walk", "attack01", "celebrate");
+        GameObject king = Actor("King", new Vector3(0, 0, 5), "idle", "walk", "attack01", "celebrate");
         KingAI ai = king.AddComponent<KingAI>();
-        Engine.Frame();
+        ai.moveSpeed = 3;
+        for (int i = 0; i < 300 && !ai.attack; i++)
+            Engine.Frame();
         Engine.Frame();
         Assert.True(ai.attack);
         Assert.Equal("attack01", Playing(king));
