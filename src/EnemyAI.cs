@@ -12,6 +12,7 @@ public class EnemyAI : MonoBehaviour
     public AudioClip Enmyappare;
     public bool appareOnce;
     Transform mytransform;
+    bool playAnim = true;
 	public bool move,attack;
 	public player_Health1 ph;
 	public EnemyHealth Eh;
@@ -85,8 +86,13 @@ void  Move ()
         PlayerHealth.losePower = true;
         Debug.Log(PlayerHealth.losePower);
         animation.CrossFade("attack double");
+        // Only one attack at a time waits to lower the flag, so none lowers it under another.
+        if (!playAnim)
+            yield break;
+        playAnim = false;
         yield return new WaitForSeconds(animation["attack double"].length);
         PlayerHealth.losePower = false;
+        playAnim = true;
     }
 	
  void StopAttacking ()

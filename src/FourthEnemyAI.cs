@@ -22,6 +22,7 @@ public class FourthEnemyAI : MonoBehaviour {
 	
 	
 	private Transform mytransform; // this transform
+	private bool playAnim = true;
 
     public bool move;
     public bool attack;
@@ -65,8 +66,8 @@ public class FourthEnemyAI : MonoBehaviour {
 
         if (attack)
         {
-            // A new coroutine starts every frame while attack is true, so several overlap and each
-            // resets the shared flag when it ends.
+            // Starts an attack every frame while attack is true; only one at a time waits to lower
+            // the flag.
             StartCoroutine(Attack());
         }
         
@@ -113,14 +114,18 @@ public class FourthEnemyAI : MonoBehaviour {
 
     public IEnumerator Attack()
     {
-        // Raised for the attack animation's length; the first finishing coroutine lowers it even
-        // if others are still running.
+        // Raised for the attack animation's length.
         PlayerHealth.losePower = true;
         animation.CrossFade("attack double");
+        // Only one attack at a time waits to lower the flag, so none lowers it under another.
+        if (!playAnim)
+            yield break;
+        playAnim = false;
 
             // play for animation length
         yield return new WaitForSeconds(animation["attack double"].length);
         PlayerHealth.losePower = false;
+        playAnim = true;
         // idle rinain cz inout pell enemy run kore zatce
     }
 

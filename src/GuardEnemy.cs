@@ -17,6 +17,7 @@ public class GuardEnemy : MonoBehaviour {
 
 
     private Transform mytransform; // this transform
+    private bool playAnim = true;
 
     public bool move;
     public bool attack;
@@ -59,8 +60,7 @@ public class GuardEnemy : MonoBehaviour {
 
         if (attack)
         {
-            // Starts another coroutine every frame in range; overlapping ones share the static
-            // power flag.
+            // Starts an attack every frame in range; only one at a time waits to lower the flag.
             StartCoroutine(Attack());
         }
         
@@ -104,10 +104,15 @@ public class GuardEnemy : MonoBehaviour {
     {
         PlayerHealth.losePower = true;
         animation.CrossFade("attack double");
+        // Only one attack at a time waits to lower the flag, so none lowers it under another.
+        if (!playAnim)
+            yield break;
+        playAnim = false;
 
         // play for animation length
         yield return new WaitForSeconds(animation["attack double"].length);
         PlayerHealth.losePower = false;
+        playAnim = true;
         // idle rinain cz inout pell enemy run kore zatce
     }
 

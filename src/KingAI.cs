@@ -17,6 +17,7 @@ public class KingAI : MonoBehaviour {
 
 
     private Transform mytransform; // this transform
+    private bool playAnim = true;
 
     public bool move;
     public bool attack;
@@ -117,10 +118,15 @@ public class KingAI : MonoBehaviour {
         // This flag is KingAI's own, not the player health one used by other enemies.
         LosePower = true;
         animation.CrossFade("attack01");
+        // Only one attack at a time waits to lower the flag, so none lowers it under another.
+        if (!playAnim)
+            yield break;
+        playAnim = false;
 
         // play for animation length
         yield return new WaitForSeconds(1f);
         LosePower = false;
+        playAnim = true;
         // idle rinain cz inout pell enemy run kore zatce
     }
 

@@ -45,8 +45,8 @@ public class SecondBossAI : MonoBehaviour
 		distance = Vector3.Distance (target.position, mytransform.position);
 		if (move)
 			Move ();
-		// A new Attack coroutine starts in every frame while attack is true, so several can be
-		// running at once.
+		// An Attack coroutine starts in every frame while attack is true; playAnim lets one run at a
+		// time.
 		if (attack)
 			StartCoroutine (Attack ());
 		// Between 1 and maxDistance (2) neither branch runs, so the previous move or attack state
@@ -76,10 +76,12 @@ public class SecondBossAI : MonoBehaviour
 	public IEnumerator Attack ()
 	{
 		if (playAnim) {
+			playAnim=false;
 			PlayerHealth.losePower=true;			
 			animation.Play ("attack double");			
 			yield return new WaitForSeconds (animation ["attack double"].length);			
 			PlayerHealth.losePower=false;			
+			playAnim=true;
 		}
 
 	}

@@ -13,6 +13,7 @@ public class SecondEnemyAI : MonoBehaviour
 	public AudioClip Enmyappare;
 	public bool appareOnce;
 	private Transform mytransform;
+	private bool playAnim = true;
 	public bool move;
 	public bool attack;
 	public player_Health1 ph;
@@ -81,8 +82,13 @@ public class SecondEnemyAI : MonoBehaviour
 		PlayerHealth.losePower = true; 
 		Debug.Log (PlayerHealth.losePower);		
 		animation.CrossFade ("attack double");
+		// Only one attack at a time waits to lower the flag, so none lowers it under another.
+		if (!playAnim)
+			yield break;
+		playAnim = false;
 		yield return new WaitForSeconds (animation ["attack double"].length);
 		PlayerHealth.losePower = false;
+		playAnim = true;
 	}
 
 	public void StopAttacking ()

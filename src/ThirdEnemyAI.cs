@@ -21,6 +21,7 @@ public class ThirdEnemyAI: MonoBehaviour {
   public bool appareOnce;
 
 private Transform mytransform;
+private bool playAnim = true;
 
 public	bool move;
 
@@ -63,8 +64,8 @@ public	bool attack;
 			}
 			if(attack)
 			{
-			// Starts a new coroutine every frame while attack is true, so several two-second
-			// attacks overlap.
+			// Starts an attack every frame while attack is true; only one at a time waits to lower
+			// the flag.
 			StartCoroutine(Attack());
 		
 
@@ -125,10 +126,15 @@ public	bool attack;
 			PlayerHealth.losePower=true;
 	
 			animation.CrossFade("attack double");
+			// Only one attack at a time waits to lower the flag, so none lowers it under another.
+			if(!playAnim)
+				yield break;
+			playAnim=false;
 
 			yield return new WaitForSeconds(2);
 	
 			PlayerHealth.losePower=false;
+			playAnim=true;
 		
 	}
 		public void StopAttacking()

@@ -4,14 +4,6 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
-    /// <summary>Reads the player's losePower flag after the enemy's Update, before coroutines clear it.</summary>
-    class FlagProbe : MonoBehaviour
-    {
-        public bool raised;
-
-        void Update() { raised = PlayerHealth.losePower; }
-    }
-
     [Theory]
     [InlineData(typeof(EnemyAI))]
     [InlineData(typeof(SecondEnemyAI))]
@@ -27,14 +19,13 @@ public class EnemyTests : GameTest
         ai.moveSpeed = 3;
         ai.rotationSpeed = 10;
         ai.target = player.transform;
-        FlagProbe probe = enemy.AddComponent<FlagProbe>();
         for (int i = 0; i < 300 && !ai.attack; i++)
             Engine.Frame();
         Engine.Frame();
         Assert.True(ai.attack);
         Assert.InRange((float)ai.distance, 0, 2);
         Assert.Equal("attack double", Playing(enemy));
-        Assert.True(probe.raised);
+        Assert.InRange(FramesLowered(() => PlayerHealth.losePower, 150), 0, 5);
 
         player.curHealth = 0;
         Engine.Frame();
@@ -54,7 +45,7 @@ public class EnemyTests : GameTest
         Engine.Frame();
         Assert.True(ai.attack);
         Assert.Equal("attack01", Playing(king));
-        Assert.True(KingAI.LosePower);
+        Assert.InRange(FramesLowered(() => KingAI.LosePower, 150), 0, 5);
         player.curHealth = 0;
         Engine.Frame();
         Assert.False(ai.attack);

@@ -31,6 +31,19 @@ public abstract class GameTest
             Engine.Frame(seconds);
     }
 
+    /// <summary>How many of the next frames end with the flag down.</summary>
+    protected static int FramesLowered(Func<bool> flag, int count)
+    {
+        int lowered = 0;
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Frame();
+            if (!flag())
+                lowered++;
+        }
+        return lowered;
+    }
+
     /// <summary>A GUITexture button at a fraction of the screen, 100 by 50 pixels.</summary>
     protected static GUITexture Button(float x, float y)
     {
