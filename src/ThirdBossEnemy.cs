@@ -78,12 +78,9 @@ public class ThirdBossEnemy : MonoBehaviour
 	public void Attack ()
 	{
 		if (playAnim) {
-			// The flag is cleared right after the coroutine starts, so the attack window stays
-			// open only within this call.
+			// The flag stays raised until WaitSeconds ends the attack.
 			PlayerHealth.losePower=true;
 			StartCoroutine (WaitSeconds ());
-
-			PlayerHealth.losePower=false;
 			
 			
 		}
@@ -118,6 +115,7 @@ public class ThirdBossEnemy : MonoBehaviour
 		// The wait uses the idle clip length, not the length of the attack clip that was picked.
 		yield return new WaitForSeconds(animation["idle"].length);
 		isAttacking = false;
+		PlayerHealth.losePower=false;
 		
 		playAnim = true;
 	}

@@ -31,6 +31,8 @@ public class BossTests : GameTest
         for (int i = 0; i < 7 * 60 && !attacked; i++, Engine.Frame())
             attacked = Playing(boss) == clip;
         Assert.True(attacked);
+        // BossEnemy leaves the player's flag alone; the others keep it up while they attack.
+        Assert.Equal(ai == typeof(BossEnemy), FramesLowered(() => PlayerHealth.losePower, 150) > 10);
     }
 
     [Theory]
