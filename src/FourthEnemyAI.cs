@@ -99,7 +99,7 @@ public class FourthEnemyAI : MonoBehaviour {
         animation.Play("run");
         animation.wrapMode = WrapMode.Loop;
 		}
-        if (Vector3.Distance(transform.position, target.position) > maxDistance) //false mane distance chara ele attck pro;y hea attck true hbe 
+        if (Vector3.Distance(transform.position, target.position) <= maxDistance) //false mane distance chara ele attck pro;y hea attck true hbe 
         {
            
               StartCoroutine(Attack());

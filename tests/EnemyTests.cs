@@ -19,6 +19,8 @@ public class EnemyTests : GameTest
         ai.moveSpeed = 3;
         ai.rotationSpeed = 10;
         ai.target = player.transform;
+        Frames(2);
+        Assert.False(PlayerHealth.losePower);
         for (int i = 0; i < 300 && !ai.attack; i++)
             Engine.Frame();
         Engine.Frame();
