@@ -134,7 +134,8 @@ public class MainMenu : MonoBehaviour {
 						ExitMenu.active=false;
 						}
 
-					if(okExit.HitTest(Input.touches[i].position)){
+					// Quits only from the open exit panel.
+					if(okExit.HitTest(Input.touches[i].position) && ExitMenu.active){
 						Application.Quit();
 							
 					}

@@ -52,6 +52,10 @@ public class MenuTests : GameTest
         Tap(menu.cancelExit);
         Assert.False(menu.ExitMenu.active);
         Tap(menu.okExit);
+        Assert.False(Application.quitRequested);
+        Input.keysDown.Add(KeyCode.Escape);
+        Engine.Frame();
+        Tap(menu.okExit);
         Assert.True(Application.quitRequested);
 
         Tap(menu.morefun);
