@@ -52,6 +52,7 @@ public class laserLight: MonoBehaviour {
 			line.SetPosition(1,hit.point+hit.normal);
 		}
 			else  line.enabled=false;
+		else  line.enabled=false;
 		
 	}
 }

@@ -238,6 +238,11 @@ public class PlayerTests : GameTest
         Assert.True(line.enabled);
         Assert.Equal(-1, line.positions[0].y);
         Assert.Equal(-1.5f, line.positions[1].z, 3);
+        Input.mousePosition = Vector3.zero;
+        Engine.Frame();
+        Assert.False(line.enabled);
+        Input.mousePosition = Camera.main.WorldToScreenPoint(Vector3.zero);
+        Engine.Frame();
         Input.mouseHeld = false;
         Engine.Frame();
         Assert.False(line.enabled);
