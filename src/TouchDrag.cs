@@ -30,7 +30,7 @@ public class TouchDrag : MonoBehaviour {
 		}
 	}
 	
-	public	void FixedUpdate () {
+	public	void Update () {
 		
 		
 		
