@@ -119,9 +119,9 @@ public class PlayerController : MonoBehaviour
 		animation ["attack02"].speed = 2;
 
 		issound = true;
-		// Waiting on the clip length keeps the damage window tied to the animation, which plays at
-		// speed 2, so the window outlasts the visible swing.
-		yield return new WaitForSeconds (animation ["attack02"].length);
+		// The clip plays at speed 2, so the damage window lasts its length over that speed, as long
+		// as the visible swing.
+		yield return new WaitForSeconds (animation ["attack02"].length / animation ["attack02"].speed);
 		LosePower = false;
 		Debug.Log ("false"); 
 	}

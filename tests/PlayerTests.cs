@@ -38,7 +38,7 @@ public class PlayerTests : GameTest
         Click(Centre(controller.attack2));
         Assert.Equal("attack02", Playing(controller.animation));
         Assert.Equal("colide", controller.audio.played[1].name);
-        Frames(28);
+        Frames(13);
         Assert.True(PlayerController.LosePower);
         Frames(2);
         Assert.False(PlayerController.LosePower);
