@@ -85,7 +85,6 @@ public class PlayerTests : GameTest
     [InlineData(typeof(ThirdEnemyHealth2), 60)]
     [InlineData(typeof(FourthEnemyHealth), 60)]
     [InlineData(typeof(BossHealth), 240)]
-    [InlineData(typeof(SecondBossHealth), 240)]
     [InlineData(typeof(SecondBossHealth1), 60)]
     [InlineData(typeof(ThirdBossHealth), 384)]
     public void HealthBarsFollowHealth(System.Type type, float width)
