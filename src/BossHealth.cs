@@ -49,9 +49,8 @@ public class BossHealth : MonoBehaviour {
 	}
 
 	void OnCollisionEnter(Collision col){
-		bool player=true;
 		  // Sword hits count only while PlayerController.LosePower is true; each costs 5 health.
-		  if(col.gameObject.tag == "playersword" && PlayerController.LosePower==player)
+		  if(col.gameObject.tag == "playersword" && PlayerController.LosePower)
            { 
         
 

@@ -73,10 +73,9 @@ public class EnemyHealth : MonoBehaviour {
     }
     void OnCollisionEnter(Collision col)
     {
-        bool player=true;
         // Only hits while PlayerController.LosePower is true count; two 50-point hits empty the
         // default 100 health.
-        if(col.gameObject.tag=="playersword"&& PlayerController.LosePower==player)
+        if(col.gameObject.tag=="playersword"&& PlayerController.LosePower)
         {
 			PlayerController.isCollied=true;
             Debug.Log("hitcheck");
@@ -96,8 +95,7 @@ public class EnemyHealth : MonoBehaviour {
    /// </summary>
    public virtual void playerDead()
     {
-      bool player=true;
-        if (dead == player)
+        if (dead)
         {
             dead = false;
            PlayerController.Score+=5;

@@ -75,10 +75,9 @@ public class EnemyHealth1 : MonoBehaviour
     }
     void OnCollisionEnter(Collision col)
     {
-        bool player=true;
         // A hit needs the player sword tag and PlayerController.LosePower set; each costs 50
         // health.
-        if(col.gameObject.tag=="playersword"&& PlayerController.LosePower==player)
+        if(col.gameObject.tag=="playersword"&& PlayerController.LosePower)
         {
             Debug.Log("hitcheck");
           animation.Play("hit");
@@ -90,8 +89,7 @@ public class EnemyHealth1 : MonoBehaviour
 
    public  virtual void playerDead()
     {
-       bool player=true;
-        if (dead ==player)
+        if (dead)
         {
             dead = false;
           PlayerController.Score+=5;

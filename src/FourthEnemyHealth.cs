@@ -104,7 +104,7 @@ public class FourthEnemyHealth : MonoBehaviour {
 	
 	//player sword is hitting the enemy
 	void OnCollisionEnter(Collision col){
-		bool a=true;//if losepower empty and gameobject tag name is player sword
+		//if losepower empty and gameobject tag name is player sword
 		if(col.gameObject.tag =="playersword" && PlayerController.LosePower==true){
 				Debug.Log("alex");
             this.animation.Play("hit");  //enemy hit
@@ -127,7 +127,6 @@ public class FourthEnemyHealth : MonoBehaviour {
 	
 	
 	public void playerDead(){
-			bool a=true;
 			if(dead==true){
 			
 				dead=false;

@@ -61,7 +61,6 @@ public class GuardHealth : MonoBehaviour
     //player sword is hitting the enemy
     void OnCollisionEnter(Collision col)
     {
-        bool a = true;
         if (col.gameObject.tag == "playersword" && PlayerController.LosePower == true)
         {
 

@@ -73,9 +73,8 @@ public class KingHealth : MonoBehaviour {
 	}
 	
 	void OnCollisionEnter(Collision col){
-		bool a =true;
 		// Sword hits count only while PlayerController.LosePower is true; each costs 5 health.
-		if(col.gameObject.tag =="playersword" && PlayerController.LosePower==a){
+		if(col.gameObject.tag =="playersword" && PlayerController.LosePower){
 				Debug.Log("alex");
 			this.animation.Play("gethit");
 			curHealth-=5;
@@ -89,8 +88,7 @@ public class KingHealth : MonoBehaviour {
 	}
 	
 	public void playerDead(){
-			bool a =true;
-			if(dead ==a){
+			if(dead){
 				
 				dead=false;
 				PlayerController.Score++;

@@ -45,9 +45,8 @@ public class SecondBossHealth : MonoBehaviour
 	}
 	void OnCollisionEnter (Collision col)
 	{
-		bool Attak = true;
 		// Damage counts only while the player's attack window flag is set.
-		if (col.gameObject.tag == "playersword" && PlayerController.LosePower == Attak) {
+		if (col.gameObject.tag == "playersword" && PlayerController.LosePower) {
 			curHealth -= 5;
 			playerDead ();
 		}

@@ -53,9 +53,8 @@ public class SecondBossHealth1 : MonoBehaviour
 	}
 	void OnCollisionEnter (Collision col)
 	{
-		bool attak = true;
 
-		if (col.gameObject.tag == "playersword" && PlayerController.LosePower ==attak) {
+		if (col.gameObject.tag == "playersword" && PlayerController.LosePower) {
 			curHealth -= 5;
 			playerDead ();
 		}

@@ -73,9 +73,8 @@ public class SecondEnemyHealth : MonoBehaviour
 	}
 	void OnCollisionEnter (Collision col)
 	{
-		bool Attak = true;
 
-		if (col.gameObject.tag == "playersword" && PlayerController.LosePower == Attak) {
+		if (col.gameObject.tag == "playersword" && PlayerController.LosePower) {
 			// The hit reaction plays only during the player's attack window.
 			animation.Play ("hit");
 			curHealth -= 5;
@@ -85,10 +84,9 @@ public class SecondEnemyHealth : MonoBehaviour
 	
 	public void playerDead ()
 	{
-		bool Dead=true;
 		// The score is given only after dead is set on death, and dead is cleared right away so
 		// the reward is not paid again.
-		if (dead == Dead) {
+		if (dead) {
 						dead = false;
 						PlayerController.Score += 5;
 		}

@@ -33,11 +33,10 @@ public GUIStyle healthImage;
 	
 	public void OnCollisionEnter(Collision col)
 	{
-		bool force=true;
 		
 			if(col.gameObject.tag=="playersword")
 				{
-				if(PlayerController.LosePower==force)
+				if(PlayerController.LosePower)
 				{
 			// Runs only while PlayerController.LosePower is true, so contact outside that window
 			// does no damage.

@@ -98,11 +98,10 @@ public	void Start () {
 
 	public void OnCollisionEnter(Collision col)
 	{
-		bool force=true;
 		
 			if(col.gameObject.tag=="playersword")
 				{
-				if(PlayerController.LosePower==force)
+				if(PlayerController.LosePower)
 				{
 				Debug.Log("tester");
 				animation.Play("hit");
@@ -118,8 +117,7 @@ public	void Start () {
 	
 	public void playerDead()
 			{
-					bool force=true;
-				if(dead==force)
+				if(dead)
 				{
 				dead=false;
 		

@@ -97,11 +97,10 @@ public	void Start () {
 
 	public void OnCollisionEnter(Collision col)
 	{
-		bool force=true;
 		
 			if(col.gameObject.tag=="playersword")
 				{
-				if(PlayerController.LosePower==force)
+				if(PlayerController.LosePower)
 				{
 				Debug.Log("tester");
 				animation.Play("hit");
@@ -117,8 +116,7 @@ public	void Start () {
 	
 	public void playerDead()
 			{
-					bool force=true;
-				if(dead==force)
+				if(dead)
 				{
 				dead=false;
 			

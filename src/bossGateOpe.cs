@@ -11,9 +11,8 @@ public class bossGateOpe: MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
- bool force=true;
 		destroy();
-		if(gateCreate==force)
+		if(gateCreate)
 		{
 		Instantiate(agte);
 		gateCreate=false;
