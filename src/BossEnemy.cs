@@ -113,7 +113,7 @@ void Attack()
             
         isAttacking = true ; 
         // The clip is chosen at random, but the wait below always uses the length of "attack01".
-        bool  play = animation.Play(animationsclip[(Random.Range(0, animationsclip.Length))].name);
+        animation.Play(animationsclip[Random.Range(0, animationsclip.Length)].name);
         Debug.Log("isEngaged : " +isEngaged);
         yield return new WaitForSeconds(animation["attack01"].length) ;
             

@@ -8,7 +8,7 @@ public class GameWork : MonoBehaviour {
 	public Transform prefab;
 	// Use this for initialization
 	void Start () {
-		Transform Investigator = Instantiate (prefab) as Transform;	
+		Instantiate (prefab);
 	    Destroy (gameObject);
 	}
 	

@@ -14,7 +14,7 @@ public class InstantiateEnemyRandomly : MonoBehaviour {
 		for (int i = 0; i < howmany; i++) {
 			
 			
-			Vector3 spawnPosition = new Vector3(Random.Range(-10,10),(float)0,Random.Range(-10,10));
+			Vector3 spawnPosition = new Vector3(Random.Range(-10,10),0,Random.Range(-10,10));
 			Instantiate(grass,spawnPosition,Quaternion.identity);
 			
 			

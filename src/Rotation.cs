@@ -16,10 +16,8 @@ public class Rotation : MonoBehaviour
 	void Update ()
 	{
 		if (Input.touchCount > 0) {
-			int i;
-			int j;
 			Touch[] touchArray = Input.touches;
-			for (i = 0,j = ((System.Array)touchArray).Length; i < j; i++) {
+			for (int i = 0; i < touchArray.Length; i++) {
 				if (touchArray [i].phase == TouchPhase.Moved) {
 					Vector2 deltaPosition = touchArray [i].deltaPosition;
 					// Only touches right of (width-180)/2 count, for example x >= 550 on a 1280

@@ -105,12 +105,12 @@ public class ThirdBossEnemy : MonoBehaviour
 				
 		//wait random seconds
 		int randomWait=	UnityEngine.Random.Range(0,6);
-		MonoBehaviour.print("Wait" + randomWait + " seconds");
+		print("Wait" + randomWait + " seconds");
 		yield return new WaitForSeconds(randomWait);
 		
 		isAttacking = true;
 		//play attack with random animation
-		bool play =	animation.Play(animationsclip[UnityEngine.Random.Range(0,animationsclip.Length)].name);		
+		animation.Play(animationsclip[UnityEngine.Random.Range(0,animationsclip.Length)].name);
 		Debug.Log("isEngaged : " + isEngaged);
 		// The wait uses the idle clip length, not the length of the attack clip that was picked.
 		yield return new WaitForSeconds(animation["idle"].length);

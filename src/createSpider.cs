@@ -17,8 +17,7 @@ public class createSpider: MonoBehaviour {
 		{
 	
 	
-	Transform clone1;
-   clone1 = (Transform)Instantiate(spidi) ;
+   Instantiate(spidi);
    // Clearing the flag makes each death spawn exactly one spider.
    ThirdEnemyHealth.spidiCreate=false;
    	}

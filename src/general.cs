@@ -27,7 +27,7 @@ public class general: MonoBehaviour {
 		{
 			count=0;
 		
-			Transform dupObj=(Transform)Instantiate(Gruop);
+			Instantiate(Gruop);
 			isCreated=false;
 			// opengate opens its gate once this reaches 2.
 			desty=desty+1;

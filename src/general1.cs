@@ -24,7 +24,7 @@ public class general1: MonoBehaviour {
 		if(count==3)
 		{
 			count=0;
-			Transform dupObj=(Transform)Instantiate(Gruop);
+			Instantiate(Gruop);
 			isCreated=false;
 			// This desty is separate from general.desty, which opengate reads.
 			desty=desty+1;

@@ -16,7 +16,7 @@ public class keyGate: MonoBehaviour {
 		{	
 		
 		// Touching the player swaps this trigger for the gate prefab, once.
-		Transform clone =(Transform)Instantiate(gateInstance);
+		Instantiate(gateInstance);
 	
 		Destroy(gameObject);
 		}
