@@ -22,14 +22,14 @@ public class AnimationDebug : MonoBehaviour
     public void OnGUI ()
     {
         GUI.skin.font = null;
-        float ws = 0;
+        float maxWeight = 0;
         AnimationState coolestState = null;
 
         // Picks the state with the highest weight; if every weight is 0, coolestState stays null
         // and nothing is drawn.
         foreach (AnimationState state in animationController.animationTarget) {
-            if (state.weight > ws) {
-                ws = state.weight;
+            if (state.weight > maxWeight) {
+                maxWeight = state.weight;
                 coolestState = state;
             }
         }
@@ -37,12 +37,12 @@ public class AnimationDebug : MonoBehaviour
         Vector3 flatVelocity = velocity;
         // Dropping y makes the speed horizontal only: velocity (3, -4, 4) reports 5.
         flatVelocity.y = 0;
-        float a = flatVelocity.magnitude;
+        float speed = flatVelocity.magnitude;
 		
 		
         if (coolestState) {
 		   // Format index {5} is the full velocity vector, printed first.
-		   GUI.Label (new Rect(10, 70, 400, 60), string.Format("Vel: {5}  Speed: {0:0.000}\nAnimation: {1}\n  * weight {2:0.00}  speed {3:0.00} time {4:0.00}", a, coolestState.name, coolestState.weight, coolestState.speed, coolestState.normalizedTime,velocity));
+		   GUI.Label (new Rect(10, 70, 400, 60), string.Format("Vel: {5}  Speed: {0:0.000}\nAnimation: {1}\n  * weight {2:0.00}  speed {3:0.00} time {4:0.00}", speed, coolestState.name, coolestState.weight, coolestState.speed, coolestState.normalizedTime,velocity));
 			 }
     }
 	

@@ -11,15 +11,15 @@ public class StartLevel : MonoBehaviour
 	void Update ()
 	{
 		foreach (Touch touch in Input.touches) {
-			bool playtouch = PlayButton.HitTest (touch.position);
-			bool Backbtouch = BackButton.HitTest (touch.position);
+			bool playTouch = PlayButton.HitTest (touch.position);
+			bool backTouch = BackButton.HitTest (touch.position);
 			// Only the first frame of a touch counts, so holding a finger down loads a scene just
 			// once.
 			if (touch.phase == TouchPhase.Began) {
-				if (playtouch) {
+				if (playTouch) {
 					Application.LoadLevel ("Stage1");
 					PlayButton.enabled = true;
-				} else if (Backbtouch) {
+				} else if (backTouch) {
 					Application.LoadLevel ("MainMenu");
 					BackButton.enabled = true;
 				}

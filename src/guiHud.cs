@@ -25,7 +25,7 @@ public class guiHUD: MonoBehaviour {
 			
 			
 			// Any touch starting on the fire button plays a random clip from animationsclip.
-			bool btnPowerW= fireButton.HitTest(touches[i].position); 
+			bool onFireButton= fireButton.HitTest(touches[i].position); 
 			
 			
 			
@@ -33,7 +33,7 @@ public class guiHUD: MonoBehaviour {
 			{
 				
 				
-				if(btnPowerW==true )
+				if(onFireButton==true )
 				{
 					
 					// Random.Range with ints excludes the maximum, so every index is valid; an
