@@ -68,7 +68,7 @@ public class EnemyHealth : MonoBehaviour {
 
         // The width is in proportion to health: with 50 health, 50 px times x.
         rect = new Rect (screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y);
-        GUI.Box (new Rect(screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y),string.Empty,healthImage);
+        GUI.Box (rect,string.Empty,healthImage);
         
     }
     void OnCollisionEnter(Collision col)

@@ -70,7 +70,7 @@ public class EnemyHealth1 : MonoBehaviour
         screenPosition.y = Screen.height - (screenPosition.y+1);
         // In proportion to health: 50 px wide at 50 health, scaled by x.
         rect = new Rect (screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y);
-        GUI.Box (new Rect(screenPosition.x-30,screenPosition.y-200,100f*curHealth/maxHealth*x,15*y),string.Empty,healthImage);
+        GUI.Box (rect,string.Empty,healthImage);
         
     }
     void OnCollisionEnter(Collision col)
