@@ -1,9 +1,7 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UnityScript.Lang;
 
 [Serializable]
 public class PlayerHealth : MonoBehaviour
